@@ -111,9 +111,8 @@ namespace LR1
                     retLine.Start = new PointF(retLine.Start.X + (int)((window[i] - retLine.Start.Y) / coeff),
                                 window[i]);
                 else retLine.Start = new PointF(retLine.Start.X, window[i]);
-                // Start now lies on edge i. Only that bit is cleared, and the other bits keep
-                // their earlier values.
-                startCode[i] = false;
+                // Start now lies on edge i, and its other bits may have changed with the move.
+                startCode = GetCode(retLine.Start);
             }
             return retLine;
         }

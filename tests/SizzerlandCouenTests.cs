@@ -34,5 +34,11 @@ namespace LR1.Tests
         {
             Assert.Equal("(5,10)-(5,0)", Clip(true, 5, -5, 5, 15));
         }
+
+        [Fact]
+        public void StartMovedOntoAnEdgeIsNotClippedAgainByItsOldCode()
+        {
+            Assert.Equal("(0,2)-(5,10)", Clip(true, -2, -1, 5, 10));
+        }
     }
 }
