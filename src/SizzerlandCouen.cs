@@ -71,7 +71,7 @@ namespace LR1
             // NaN marks a vertical segment, whose x never changes.
             var coeff = retLine.End.X - retLine.Start.X == 0 ?
                     float.NaN :
-                    (float)(retLine.End.Y - retLine.Start.Y) / (retLine.End.X - retLine.Start.X);
+                    (retLine.End.Y - retLine.Start.Y) / (retLine.End.X - retLine.Start.X);
 
             for (var i = 0; i < 4; i++)
             {
